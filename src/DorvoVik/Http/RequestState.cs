@@ -1,0 +1,10 @@
+namespace DorvoVik.Http
+{
+	public enum RequestState
+	{
+		Init,
+		Waiting,
+		Reading,
+		Done,
+	}
+}

@@ -1,0 +1,9 @@
+using SLua;
+
+namespace DorvoVik.Utils
+{
+    [CustomLuaClass]
+    public static class Common
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using SLua;
+
+[CustomLuaClass]
+public static class FilesUtil
+{
+}

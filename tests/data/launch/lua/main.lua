@@ -1,0 +1,4 @@
+function main()
+    entered = true
+    resNumber = DorvoVik.CodeVersion.RES_NUMBER
+end
