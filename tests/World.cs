@@ -1,5 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using SLua;
 using UnityEngine;
 using DorvoVik;
@@ -39,8 +44,55 @@ static class World
     // A Lua state made by the program's own PLua, running the given script.
     public static LuaState Lua(string script)
     {
+        if (GameObject.Find("PLua") == null) { Launch(Data("launch")); }
         PLua.mIns.PreInitLua();
         LuaSvr.mainState.doString(script);
         return LuaSvr.mainState;
+    }
+
+    // Runs frames, letting real time pass for other threads, until the condition holds.
+    public static bool RunUntil(Func<bool> done, double seconds = 10)
+    {
+        for (Stopwatch watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < seconds && !done();)
+        {
+            PlayerLoop.Tick(1f / 30);
+            Thread.Sleep(5);
+        }
+        return done();
+    }
+}
+
+// An HTTP server of the test's own on 127.0.0.1.
+sealed class TestServer : IDisposable
+{
+    private readonly HttpListener listener = new HttpListener();
+    public readonly string Url;
+
+    public TestServer(Action<HttpListenerContext> handle)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
+        listener.Prefixes.Add(Url);
+        listener.Start();
+        Task.Run(() =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = listener.GetContext(); } catch (Exception) { return; }
+                Task.Run(() =>
+                {
+                    try { handle(c); } catch (Exception) { }
+                    try { c.Response.Close(); } catch (Exception) { }
+                });
+            }
+        });
+    }
+
+    public void Dispose()
+    {
+        listener.Close();
     }
 }

@@ -57,11 +57,6 @@ namespace UnityEngine
         {
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
-
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
     }
 
     public class GameObject : Object
@@ -145,11 +140,11 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) { return; }
-            foreach (Transform child in transform.children.ToArray()) { child.gameObject.DestroyNow(); }
-            foreach (Component c in components.ToArray()) { c.DestroyNow(); }
-            transform.SetParent(null);
-            PlayerLoop.objects.Remove(this);
             destroyed = true;
+            foreach (Transform child in transform.children.ToArray()) { child.gameObject.DestroyNow(); }
+            transform.SetParent(null);
+            foreach (Component c in components.ToArray()) { c.DestroyNow(); }
+            PlayerLoop.objects.Remove(this);
         }
     }
 
@@ -171,14 +166,13 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) { return; }
-            if (this is Transform) { gameObject.DestroyNow(); return; }
+            if (!gameObject.destroyed) { if (this is Transform) { gameObject.DestroyNow(); return; } gameObject.components.Remove(this); }
             if (this is MonoBehaviour mb)
             {
                 mb.coroutines.Clear();
                 if (mb.awoken) { PlayerLoop.Send(mb, "OnDestroy"); }
                 PlayerLoop.behaviours.Remove(mb);
             }
-            gameObject.components.Remove(this);
             destroyed = true;
         }
     }
