@@ -43,11 +43,11 @@ public class BindTests
     [Fact]
     public void HeroheadItemLiftsOnAnUpwardDragUnlessOperationIsLocked()
     {
+        LuaState lua = World.Lua("events = ''");
         GameObject list = new GameObject("list", typeof(RectTransform), typeof(ScrollRect));
         ScrollRect scroll = list.GetComponent<ScrollRect>();
         scroll.content = (RectTransform)new GameObject("content", typeof(RectTransform)).transform;
         HeroheadItem item = new GameObject("head", typeof(RectTransform), typeof(HeroheadItem)).GetComponent<HeroheadItem>();
-        LuaState lua = World.Lua("events = ''");
         lua["item"] = item;
         lua["scroll"] = scroll;
         lua.doString(@"

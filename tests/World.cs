@@ -15,6 +15,12 @@ using Xunit;
 // Runs the program as examples/Launch does, in folders of the test's own.
 static class World
 {
+    // Every test starts from a launched program, with PLua and its Lua state.
+    static World()
+    {
+        Launch(Data("launch"));
+    }
+
     public static string Data(string name)
     {
         return Path.Combine(AppContext.BaseDirectory, "data", name);
@@ -44,7 +50,6 @@ static class World
     // A Lua state made by the program's own PLua, running the given script.
     public static LuaState Lua(string script)
     {
-        if (GameObject.Find("PLua") == null) { Launch(Data("launch")); }
         PLua.mIns.PreInitLua();
         LuaSvr.mainState.doString(script);
         return LuaSvr.mainState;
