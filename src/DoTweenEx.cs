@@ -383,7 +383,7 @@ public class DoTweenEx : MonoBehaviour
 			{
 				cb(number);
 			}
-			if (number == endnum)
+			if (!over && number == endnum)
 			{
 				over = true;
 				if (cb != null)

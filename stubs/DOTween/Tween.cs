@@ -48,7 +48,7 @@ namespace DG.Tweening
         internal int completedLoops;
         internal int createdFrame = Time.frameCount;
 
-        internal float FullDuration { get { return delay + (loops < 0 ? float.PositiveInfinity : duration * loops); } }
+        internal float FullDuration { get { return delay + (loops < 0 ? float.PositiveInfinity : Duration * loops); } }
 
         internal virtual float Duration { get { return duration; } }
 
