@@ -136,4 +136,29 @@ public class LaunchTests
         Assert.Contains("bad argument #1", (string)lua["badArgMsg"]);
         Assert.Equal(false, lua["badNum"]);
     }
+
+    [Fact]
+    public void PLuaHandsTheEngineEventsToLuaUntilRemoved()
+    {
+        LuaState lua = World.Lua(@"
+            local p = DorvoVik.PLua.mIns
+            updates = 0
+            p.updateFn = function(frame, ms) updates = updates + 1; lastMs = ms end
+            p.onAppPauseFn = function(plua, paused) pausedFlag = paused; same = plua == p end
+            p.onAppFocusFn = function(plua, focused) focusedFlag = focused end
+            p.onAppQuitFn = function() quit = true end");
+        PlayerLoop.Tick(0.05f);
+        PlayerLoop.Pause(true);
+        PlayerLoop.Focus(false);
+        Application.Quit();
+        Assert.Equal(1L, lua["updates"]);
+        Assert.Equal(50L, lua["lastMs"]);
+        Assert.Equal(true, lua["pausedFlag"]);
+        Assert.Equal(true, lua["same"]);
+        Assert.Equal(false, lua["focusedFlag"]);
+        Assert.Equal(true, lua["quit"]);
+        lua.doString("DorvoVik.PLua.mIns:RemoveAllEvents()");
+        PlayerLoop.Tick(0.05f);
+        Assert.Equal(1L, lua["updates"]);
+    }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using SLua;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TweenTests
@@ -32,5 +33,44 @@ public class TweenTests
         Assert.Equal(5, nums.Last());
         Assert.InRange(nums.Count(n => n == 5), 1, 2);
         Object.Destroy(go);
+    }
+
+    [Fact]
+    public void DoTweenExShortcutsReachTheirEndsFromLua()
+    {
+        LuaState lua = World.Lua("");
+        GameObject jumper = new GameObject("jumper", typeof(DoTweenEx)), walker = new GameObject("walker", typeof(DoTweenEx));
+        GameObject ui = new GameObject("ui", typeof(RectTransform), typeof(Image), typeof(Text), typeof(CanvasGroup), typeof(DoTweenEx));
+        GameObject cam = new GameObject("cam", typeof(Camera), typeof(DoTweenEx));
+        cam.transform.localPosition = new Vector3(1, 2, 3);
+        lua["a"] = jumper.GetComponent<DoTweenEx>();
+        lua["b"] = walker.GetComponent<DoTweenEx>();
+        lua["c"] = ui.GetComponent<DoTweenEx>();
+        lua["cam"] = cam.GetComponent<DoTweenEx>();
+        lua.doString(@"
+            a:Play(1):DoJump({ x = 5, y = 0, z = 0 }, 0.5, false, 2, 1)
+            b:Play(1):DoPath({ { x = 0, y = 5, z = 0 }, { x = 5, y = 5, z = 0 } }, 0.5)
+            c:Play(1):DOAnchorPos({ x = 3, y = 4, z = 0 }, 0.5, false)
+            c:Play(2):DOSizeDelta({ x = 100, y = 50 }, 0.5)
+            c:Play(3):DoImgFade(0, 0.5)
+            c:Play(4):DoText('hello', 0.5)
+            c:Play(5):DoParentFade(0.5, 0.5)
+            c:Play(6):DoRotate({ x = 0, y = 90, z = 0 }, 0.5)
+            cam:Play(1):ShakePosition(0.5, 1, 10, 90, false)");
+        PlayerLoop.Run(0.25f);
+        Assert.True(jumper.transform.position.y > 1);
+        Assert.NotEqual(new Vector3(1, 2, 3), cam.transform.localPosition);
+        PlayerLoop.Run(0.5f);
+        Assert.Equal(new Vector3(5, 0, 0), jumper.transform.position);
+        Assert.Equal(new Vector3(5, 5, 0), walker.transform.position);
+        RectTransform rect = (RectTransform)ui.transform;
+        Assert.Equal(new Vector2(3, 4), rect.anchoredPosition);
+        Assert.Equal(new Vector2(100, 50), rect.sizeDelta);
+        Assert.Equal(0f, ui.GetComponent<Image>().color.a);
+        Assert.Equal("hello", ui.GetComponent<Text>().text);
+        Assert.Equal(0.5f, ui.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(90f, ui.transform.eulerAngles.y, 2);
+        Assert.Equal(new Vector3(1, 2, 3), cam.transform.localPosition);
+        foreach (GameObject go in new[] { jumper, walker, ui, cam }) { Object.Destroy(go); }
     }
 }

@@ -97,7 +97,7 @@ namespace SLua
 
         static Exception Bad(IntPtr l, int p, string expected)
         {
-            return new ArgumentException(string.Format("bad argument #{0}: {1} expected, got {2}", p, expected, lua_type(l, p).ToString().Substring(6).ToLower()));
+            return new ArgumentException(string.Format("bad argument #{0}: {1} expected, got {2}", p, expected, lua_type(l, p).ToString().Substring(5).ToLower()));
         }
 
         static object userdata(IntPtr l, int p)

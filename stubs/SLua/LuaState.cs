@@ -59,8 +59,9 @@ local function find(T, k, static)
   local p = props[T] and props[T][k]
   if p and p.static == static then return p end
 end
+-- get is tail-called from __index, so level 2 is the code that indexed.
 local function get(p, k, self)
-  if not p.get then error(""member '"" .. tostring(k) .. ""' cannot be read"", 3) end
+  if not p.get then error(""member '"" .. tostring(k) .. ""' cannot be read"", 2) end
   return p.get(self)
 end
 local function set(p, k, self, v)
@@ -105,7 +106,7 @@ H.objmeta = {
     local cs = classes(ud)
     for i = 1, #cs do
       local p = find(cs[i], k, false)
-      if p then return set(p, k, ud, v) end
+      if p then set(p, k, ud, v) return end
     end
     error(""no member '"" .. tostring(k) .. ""' to set"", 2)
   end,
