@@ -115,7 +115,11 @@ public class LaunchTests
             arr:LuaAddList(1)
             arr:LuaAddList('two')
             j:LuaAddElement('arr', arr)
+            j:Add('k', true)
             json = j:ToJson()
+            pretty = j:ToJsonFile()
+            fromString = LitJson.JsonData('2.5'):ToDouble()
+            fromBool = LitJson.JsonData(true):ToInt32()
             n = j:LuaGetJson('n'):ToInt32()
             missing = j:LuaGetJson('nope') == nil
             second = arr:LuaGetIndex(1):ToJson()
@@ -127,7 +131,10 @@ public class LaunchTests
         Assert.Equal(-1L, lua["older"]);
         Assert.Equal(0L, lua["same"]);
         Assert.Equal(10000L, lua["app"]);
-        Assert.Equal("{\"n\":5,\"s\":\"hi\",\"arr\":[1,\"two\"]}", lua["json"]);
+        Assert.Equal("{\"n\":5,\"s\":\"hi\",\"arr\":[1,\"two\"],\"k\":true}", lua["json"]);
+        Assert.Contains("\n", (string)lua["pretty"]);
+        Assert.Equal(2.5, lua["fromString"]);
+        Assert.Equal(1L, lua["fromBool"]);
         Assert.Equal(5L, lua["n"]);
         Assert.Equal(true, lua["missing"]);
         Assert.Equal("\"two\"", lua["second"]);

@@ -27,7 +27,6 @@ namespace SLua
     {
         const string LIB = "lua54";
         public const int LUA_REGISTRYINDEX = -1001000;
-        public const int LUA_MULTRET = -1;
 
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)]
         public static extern IntPtr luaL_newstate();

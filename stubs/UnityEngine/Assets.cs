@@ -266,7 +266,6 @@ namespace UnityEngine
                 if (_material == null && sharedMaterial != null) { _material = new Material(sharedMaterial); sharedMaterial = _material; }
                 return _material;
             }
-            set { _material = value; sharedMaterial = value; }
         }
     }
 
@@ -287,9 +286,8 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float pitch { get; set; } = 1;
         public AudioClip clip { get; set; }
-        public bool isPlaying { get; private set; }
 
-        public void Stop() { isPlaying = false; }
+        public void Stop() { }
     }
 
     public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }

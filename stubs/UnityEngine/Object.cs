@@ -63,8 +63,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object") { }
-
         // A RectTransform among the types makes the object a UI object, as in Unity.
         public GameObject(string name, params Type[] types)
         {
@@ -80,7 +78,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
 
         public T AddComponent<T>() where T : Component
         {
@@ -201,11 +198,6 @@ namespace UnityEngine
             if (routine != null) { routine.done = true; coroutines.Remove(routine); }
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            StopCoroutine(coroutines.Find(c => c.Holds(routine)));
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in coroutines) { co.done = true; }
@@ -213,7 +205,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform _parent;
@@ -292,11 +284,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d)
         {
             return rotation * d;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return children.GetEnumerator();
         }
     }
 

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static int frameCount { get; internal set; }
         public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

@@ -34,7 +34,7 @@ namespace UnityEngine.UI
 
         public RectTransform content { get; set; }
         public Vector2 normalizedPosition { get; set; }
-        public bool dragging { get; private set; }
+        private bool dragging;
 
         public void OnBeginDrag(PointerEventData eventData)
         {
