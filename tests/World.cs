@@ -50,6 +50,7 @@ static class World
     // A Lua state made by the program's own PLua, running the given script.
     public static LuaState Lua(string script)
     {
+        LuaSvr.mainState.Dispose();
         PLua.mIns.PreInitLua();
         LuaSvr.mainState.doString(script);
         return LuaSvr.mainState;
