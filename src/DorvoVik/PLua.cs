@@ -81,8 +81,7 @@ namespace DorvoVik
             {
                 LuaSvr.mainState.Dispose();
             }
-            plua.PreInitLua();
-            _luaSvr.start(enterLua);
+            plua.Start();
         }
 
         /// <summary>
