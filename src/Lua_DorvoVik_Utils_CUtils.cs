@@ -23,7 +23,6 @@ public class Lua_DorvoVik_Utils_CUtils : LuaObject
         LuaObject.addMember(l, GetRealABName_s);
         LuaObject.addMember(l, GetFullAssetBundlePath_s);
         LuaObject.addMember(l, GetFullAndroidAssetBundlePath_s);
-        LuaObject.addMember(l, PackXor_s);
         LuaObject.addMember(l, "bundleIdentifier", get_bundleIdentifier, null, false);
         LuaObject.createTypeMetatable(l, null, typeof(DorvoVik.Utils.CUtils));
     }
@@ -186,25 +185,6 @@ public class Lua_DorvoVik_Utils_CUtils : LuaObject
             pushValue(l, true);
             pushValue(l, ret);
             return 2;
-        }
-        catch (Exception e)
-        {
-            return error(l, e);
-        }
-    }
-
-    [MonoPInvokeCallback(typeof(LuaCSFunction))]
-    [PreserveAttribute]
-    static public int PackXor_s(IntPtr l)
-    {
-        try
-        {
-            byte[] a1;
-            checkArray(l, 1, out a1);
-            DorvoVik.Utils.CUtils.PackXor(a1);
-            pushValue(l, true);
-
-            return 1;
         }
         catch (Exception e)
         {

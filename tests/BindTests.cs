@@ -26,6 +26,7 @@ public class BindTests
             end
             missingList = table.concat(missing, ',')
             count = #names
+            CLog.Log('a left-out context')
             rich = DorvoVik.Utils.LuaHelper.RichText('hi', 'FF0000')
             joined = DorvoVik.Utils.CUtils.PathCombine('file:///a/', '/b')");
         Assert.Equal(34L, lua["count"]);

@@ -121,6 +121,7 @@ public class LaunchTests
             fromString = LitJson.JsonData('2.5'):ToDouble()
             fromBool = LitJson.JsonData(true):ToInt32()
             n = j:LuaGetJson('n'):ToInt32()
+            text = tostring(j:LuaGetJson('s'))
             missing = j:LuaGetJson('nope') == nil
             second = arr:LuaGetIndex(1):ToJson()
             outside = arr:LuaGetIndex(2) == nil
@@ -136,6 +137,7 @@ public class LaunchTests
         Assert.Equal(2.5, lua["fromString"]);
         Assert.Equal(1L, lua["fromBool"]);
         Assert.Equal(5L, lua["n"]);
+        Assert.Equal("hi", lua["text"]);
         Assert.Equal(true, lua["missing"]);
         Assert.Equal("\"two\"", lua["second"]);
         Assert.Equal(true, lua["outside"]);

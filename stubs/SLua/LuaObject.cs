@@ -106,6 +106,12 @@ namespace SLua
             return s.objects.TryGetValue(s.IdAt(l, p), out object o) ? o : null;
         }
 
+        // A left-out argument reads as nil.
+        static bool isNil(IntPtr l, int p)
+        {
+            return lua_type(l, p) <= LuaTypes.LUA_TNIL;
+        }
+
         public static object checkSelf(IntPtr l)
         {
             object o = userdata(l, 1);
@@ -150,7 +156,7 @@ namespace SLua
         public static void checkType(IntPtr l, int p, out string v)
         {
             LuaTypes t = lua_type(l, p);
-            if (t != LuaTypes.LUA_TNIL && t != LuaTypes.LUA_TSTRING && t != LuaTypes.LUA_TNUMBER) { throw Bad(l, p, "string"); }
+            if (!isNil(l, p) && t != LuaTypes.LUA_TSTRING && t != LuaTypes.LUA_TNUMBER) { throw Bad(l, p, "string"); }
             v = lua_tostring(l, p);
         }
 
@@ -180,7 +186,7 @@ namespace SLua
         // A Lua sequence becomes an array.
         public static void checkArray<T>(IntPtr l, int p, out T[] ta)
         {
-            if (lua_type(l, p) == LuaTypes.LUA_TNIL) { ta = null; return; }
+            if (isNil(l, p)) { ta = null; return; }
             if (lua_type(l, p) != LuaTypes.LUA_TTABLE) { throw Bad(l, p, "table"); }
             ta = new T[lua_rawlen(l, p)];
             for (int i = 0; i < ta.Length; i++)
@@ -219,7 +225,7 @@ namespace SLua
                     lua_rawgeti(l, p, 2);
                     p = lua_gettop(l);
                 }
-                if (lua_type(l, p) == LuaTypes.LUA_TNIL) { ua = null; return op; }
+                if (isNil(l, p)) { ua = null; return op; }
                 if (lua_type(l, p) != LuaTypes.LUA_TFUNCTION) { throw Bad(l, p, "function"); }
                 ua = (T)(object)LuaState.Get(l).GetDelegate(l, p, typeof(T));
                 return op;
@@ -256,7 +262,7 @@ namespace SLua
             if (t == typeof(Vector3)) { checkType(l, p, out Vector3 v); return v; }
             if (t == typeof(Vector2)) { checkType(l, p, out Vector2 v); return v; }
             LuaTypes lt = lua_type(l, p);
-            if (lt == LuaTypes.LUA_TNIL && !t.IsValueType) { return null; }
+            if (isNil(l, p) && !t.IsValueType) { return null; }
             if (t == typeof(LuaFunction) && lt == LuaTypes.LUA_TFUNCTION)
             {
                 lua_pushvalue(l, p);

@@ -37,7 +37,7 @@ namespace SLua
         // A bound function returns true and its results, or false and a message that the wrapper
         // raises as a Lua error, so no lua_error crosses a managed frame.
         const string Boot = @"
-local classes, gc, loadmodule, log = ...
+local classes, gc, loadmodule, log, text = ...
 function print(...)
   local t = {}
   for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
@@ -111,6 +111,7 @@ H.objmeta = {
     error(""no member '"" .. tostring(k) .. ""' to set"", 2)
   end,
   __gc = gc,
+  __tostring = text,
 }
 function H.fnid(f)
   if not ids[f] then nid = nid + 1; ids[f] = nid end
@@ -124,7 +125,7 @@ end)
 return H
 ";
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
-        static readonly LuaCSFunction classesFn = Classes, gcFn = Collect, loadFn = LoadModule, logFn = Log;
+        static readonly LuaCSFunction classesFn = Classes, gcFn = Collect, loadFn = LoadModule, logFn = Log, textFn = Text;
 
         public static LuaState main;
 
@@ -150,7 +151,8 @@ return H
             LuaObject.pushFunction(L, gcFn);
             LuaObject.pushFunction(L, loadFn);
             LuaObject.pushFunction(L, logFn);
-            Call(4, 1);
+            LuaObject.pushFunction(L, textFn);
+            Call(5, 1);
             lua_pushvalue(L, -1);
             helpers = luaL_ref(L, LUA_REGISTRYINDEX);
             lua_pushstring(L, "cache");
@@ -326,6 +328,14 @@ return H
         {
             UnityEngine.Debug.Log(lua_tostring(l, 1));
             return 0;
+        }
+
+        // tostring of an object is its ToString().
+        static int Text(IntPtr l)
+        {
+            LuaState s = Get(l);
+            lua_pushstring(l, s.objects[s.IdAt(l, 1)].ToString());
+            return 1;
         }
 
         static int LoadModule(IntPtr l)
