@@ -41,14 +41,15 @@ public class LoaderTests
             R:LoadAssetBundles('common_b')
             R:UnLoadAssetBundles(false, 'common_b')
             commonKept = loaded('common_b')
-            R:SetEntryAssetBundle('lanchcomres', 'enc')
-            R:LoadWWWAssetBundle(nil, 'enc')");
+            R:SetEntryAssetBundle('lanchcomres', 'enc', 'missing_entry')
+            R:LoadWWWAssetBundle(nil, 'enc')
+            R:LoadWWWAssetBundle(function() missingDone = true end, 'missing_entry')");
         PlayerLoop.Tick(1f / 30);
         lua.doString(@"
             entry = loaded('enc')
             R:UnLoadAllAssetBundles()
             allGone = not loaded('common_b') and not loaded('enc')");
-        foreach (string flag in new[] { "sync", "syncGone", "async", "www", "oneLeft", "noneLeft", "commonKept", "entry", "allGone" })
+        foreach (string flag in new[] { "sync", "syncGone", "async", "www", "oneLeft", "noneLeft", "commonKept", "entry", "missingDone", "allGone" })
         {
             Assert.True(true.Equals(lua[flag]), flag);
         }

@@ -36,6 +36,26 @@ public class TweenTests
     }
 
     [Fact]
+    public void DoTweenExTweensGoOnPastOneThatThrowsAndLoopIncrementally()
+    {
+        LuaState lua = World.Lua("");
+        GameObject noImage = new GameObject("no image", typeof(DoTweenEx)), mover = new GameObject("mover", typeof(DoTweenEx)), stepper = new GameObject("stepper", typeof(DoTweenEx));
+        lua["a"] = noImage.GetComponent<DoTweenEx>();
+        lua["b"] = mover.GetComponent<DoTweenEx>();
+        lua["c"] = stepper.GetComponent<DoTweenEx>();
+        lua.doString(@"
+            a:Play(1):DoImgFade(0, 0.1)
+            b:Play(1):DOMoveX(10, 0.5, false)
+            c:Play(1):DOMoveX(10, 0.5, false):SetLoops(2, 2)");
+        PlayerLoop.Run(1.2f);
+        Assert.Equal(10f, mover.transform.position.x, 3);
+        Assert.Equal(20f, stepper.transform.position.x, 3);
+        Object.Destroy(noImage);
+        Object.Destroy(mover);
+        Object.Destroy(stepper);
+    }
+
+    [Fact]
     public void DoTweenExShortcutsReachTheirEndsFromLua()
     {
         LuaState lua = World.Lua("");

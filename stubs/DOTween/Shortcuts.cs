@@ -38,19 +38,30 @@ namespace DG.Tweening
             return On(DOTween.To(() => t.position, v => t.position = Snap(v, snapping), endValue, duration), t);
         }
 
+        // Tweens axis 0, 1 or 2 (x, y or z) of a vector property.
+        private static Tweener Axis(Transform t, DOGetter<Vector3> get, DOSetter<Vector3> set, int axis, float endValue, float duration, bool snapping)
+        {
+            return On(DOTween.To(() => axis == 0 ? get().x : axis == 1 ? get().y : get().z, f =>
+            {
+                Vector3 v = get();
+                f = Snap(f, snapping);
+                set(new Vector3(axis == 0 ? f : v.x, axis == 1 ? f : v.y, axis == 2 ? f : v.z));
+            }, endValue, duration), t);
+        }
+
         public static Tweener DOMoveX(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.position.x, x => t.position = new Vector3(Snap(x, snapping), t.position.y, t.position.z), endValue, duration), t);
+            return Axis(t, () => t.position, v => t.position = v, 0, endValue, duration, snapping);
         }
 
         public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.position.y, y => t.position = new Vector3(t.position.x, Snap(y, snapping), t.position.z), endValue, duration), t);
+            return Axis(t, () => t.position, v => t.position = v, 1, endValue, duration, snapping);
         }
 
         public static Tweener DOMoveZ(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.position.z, z => t.position = new Vector3(t.position.x, t.position.y, Snap(z, snapping)), endValue, duration), t);
+            return Axis(t, () => t.position, v => t.position = v, 2, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
@@ -60,17 +71,17 @@ namespace DG.Tweening
 
         public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.localPosition.x, x => t.localPosition = new Vector3(Snap(x, snapping), t.localPosition.y, t.localPosition.z), endValue, duration), t);
+            return Axis(t, () => t.localPosition, v => t.localPosition = v, 0, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.localPosition.y, y => t.localPosition = new Vector3(t.localPosition.x, Snap(y, snapping), t.localPosition.z), endValue, duration), t);
+            return Axis(t, () => t.localPosition, v => t.localPosition = v, 1, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMoveZ(this Transform t, float endValue, float duration, bool snapping = false)
         {
-            return On(DOTween.To(() => t.localPosition.z, z => t.localPosition = new Vector3(t.localPosition.x, t.localPosition.y, Snap(z, snapping)), endValue, duration), t);
+            return Axis(t, () => t.localPosition, v => t.localPosition = v, 2, endValue, duration, snapping);
         }
 
         // Moves to the end while jumping numJumps arcs of jumpPower height.
@@ -99,7 +110,7 @@ namespace DG.Tweening
         }
 
         // A Catmull-Rom curve from the current position through the points.
-        public static Tweener DOPath(this Transform t, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10)
+        public static Tweener DOPath(this Transform t, Vector3[] path, float duration, PathType pathType, PathMode pathMode, int resolution)
         {
             Vector3[] pts = new Vector3[path.Length + 1];
             return Progress(t, duration, () => { pts[0] = t.position; path.CopyTo(pts, 1); }, p =>
@@ -110,8 +121,7 @@ namespace DG.Tweening
                 int i = Math.Min((int)f, segs - 1);
                 float u = f - i;
                 Vector3 p0 = pts[Math.Max(i - 1, 0)], p1 = pts[i], p2 = pts[i + 1], p3 = pts[Math.Min(i + 2, segs)];
-                t.position = pathType == PathType.Linear ? Vector3.Lerp(p1, p2, u)
-                    : 0.5f * (2 * p1 + (p2 - p0) * u + (2 * p0 - 5 * p1 + 4 * p2 - p3) * (u * u) + (3 * p1 - p0 - 3 * p2 + p3) * (u * u * u));
+                t.position = 0.5f * (2 * p1 + (p2 - p0) * u + (2 * p0 - 5 * p1 + 4 * p2 - p3) * (u * u) + (3 * p1 - p0 - 3 * p2 + p3) * (u * u * u));
             });
         }
 
@@ -122,17 +132,17 @@ namespace DG.Tweening
 
         public static Tweener DOScaleX(this Transform t, float endValue, float duration)
         {
-            return On(DOTween.To(() => t.localScale.x, x => t.localScale = new Vector3(x, t.localScale.y, t.localScale.z), endValue, duration), t);
+            return Axis(t, () => t.localScale, v => t.localScale = v, 0, endValue, duration, false);
         }
 
         public static Tweener DOScaleY(this Transform t, float endValue, float duration)
         {
-            return On(DOTween.To(() => t.localScale.y, y => t.localScale = new Vector3(t.localScale.x, y, t.localScale.z), endValue, duration), t);
+            return Axis(t, () => t.localScale, v => t.localScale = v, 1, endValue, duration, false);
         }
 
         public static Tweener DOScaleZ(this Transform t, float endValue, float duration)
         {
-            return On(DOTween.To(() => t.localScale.z, z => t.localScale = new Vector3(t.localScale.x, t.localScale.y, z), endValue, duration), t);
+            return Axis(t, () => t.localScale, v => t.localScale = v, 2, endValue, duration, false);
         }
 
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration)

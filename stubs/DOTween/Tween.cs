@@ -14,7 +14,7 @@ namespace DG.Tweening
 
     public enum AxisConstraint { None = 0, X = 2, Y = 4, Z = 8, W = 16 }
 
-    public enum PathType { Linear, CatmullRom }
+    public enum PathType { CatmullRom }
 
     public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
 
@@ -59,8 +59,9 @@ namespace DG.Tweening
 
         internal abstract bool Has(object target);
 
-        // Moves the tween to the given time from its start, delay and loops included.
-        internal void Goto(float to)
+        // Moves the tween to the given time from its start, delay and loops included; outer is the
+        // loop number of an incremental sequence that holds it.
+        internal void Goto(float to, int outer = 0)
         {
             position = Math.Min(to, FullDuration);
             float local = position - delay;
@@ -71,7 +72,7 @@ namespace DG.Tweening
             int loop = done ? Math.Max(loops - 1, 0) : dur > 0 ? (int)(local / dur) : 0;
             float t = done || dur <= 0 ? 1 : (local - loop * dur) / dur;
             if (loopType == LoopType.Yoyo && loop % 2 == 1) { t = 1 - t; }
-            Apply(Easing.Evaluate(ease, t), loopType == LoopType.Incremental ? loop : 0);
+            Apply(Easing.Evaluate(ease, t), (loopType == LoopType.Incremental ? loop : 0) + outer);
             onUpdate?.Invoke();
             int passed = done ? loops : loop;
             if (passed > completedLoops) { completedLoops = passed; onStepComplete?.Invoke(); }
@@ -88,7 +89,6 @@ namespace DG.Tweening
         public void Kill(bool complete = false)
         {
             if (killed) { return; }
-            if (complete && loops >= 0) { Goto(FullDuration); }
             killed = true;
             DOTween.tweens.Remove(this);
         }
@@ -142,7 +142,7 @@ namespace DG.Tweening
             float at = t * Duration, start = 0;
             foreach (Tween c in children)
             {
-                if (at >= start || c.started) { c.Goto(Math.Max(at - start, 0)); }
+                if (at >= start || c.started) { c.Goto(Math.Max(at - start, 0), loop); }
                 start += c.FullDuration;
             }
         }
@@ -209,12 +209,21 @@ namespace DG.Tweening
         }
 
         // A tween starts on the frame after it is made, so that settings chained in the same frame apply.
+        // A tween that throws is logged and killed; the others go on.
         internal static void Update()
         {
             foreach (Tween t in tweens.ToArray())
             {
                 if (t.killed || t.complete || t.createdFrame >= Time.frameCount) { continue; }
-                t.Goto(t.position + (t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime));
+                try
+                {
+                    t.Goto(t.position + (t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime));
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.ToString());
+                    t.Kill();
+                }
                 if (t.complete && t.autoKill) { t.Kill(); }
             }
         }

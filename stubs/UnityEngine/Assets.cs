@@ -38,14 +38,14 @@ namespace UnityEngine
             catch (Exception e)
             {
                 _error = e.Message;
-                task = Task.FromResult<byte[]>(null);
+                task = Task.FromResult(Array.Empty<byte>());
             }
         }
 
         public bool isDone { get { return task.IsCompleted; } }
         public string error { get { return task.IsFaulted ? task.Exception.InnerException.Message : _error; } }
-        public byte[] bytes { get { return isDone && !task.IsFaulted ? task.Result : null; } }
-        public string text { get { return bytes == null ? null : Encoding.UTF8.GetString(bytes); } }
+        // Empty after an error, as in Unity.
+        public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : Array.Empty<byte>(); } }
 
         public Texture2D texture
         {
@@ -54,7 +54,7 @@ namespace UnityEngine
 
         public AssetBundle assetBundle
         {
-            get { return bytes == null ? null : AssetBundle.LoadFromMemory(bytes); }
+            get { return bytes.Length == 0 ? null : AssetBundle.LoadFromMemory(bytes); }
         }
 
         public void Dispose() { }
@@ -246,7 +246,6 @@ namespace UnityEngine
         public Material(Material source) { shader = source.shader; colors = new Dictionary<string, Color>(source.colors); }
 
         public Shader shader { get; set; }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
         public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
         public void SetColor(string property, Color c) { colors[property] = c; }

@@ -99,6 +99,7 @@ namespace UnityEngine.SceneManagement
     }
 }
 
+// HeroheadItem names this namespace, which exists only while it holds a type.
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
