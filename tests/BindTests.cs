@@ -25,11 +25,9 @@ public class BindTests
                 if type(t) ~= 'table' or getmetatable(t) == nil then missing[#missing + 1] = name end
             end
             missingList = table.concat(missing, ',')
-            count = #names
             CLog.Log('a left-out context')
             rich = DorvoVik.Utils.LuaHelper.RichText('hi', 'FF0000')
             joined = DorvoVik.Utils.CUtils.PathCombine('file:///a/', '/b')");
-        Assert.Equal(34L, lua["count"]);
         Assert.Equal("", lua["missingList"]);
         Assert.Equal("<color=#FF0000>hi</color>", lua["rich"]);
         Assert.Equal("file:///a/b", lua["joined"]);

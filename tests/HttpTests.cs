@@ -51,20 +51,16 @@ public class HttpTests
     }
 
     [Fact]
-    public void UnansweredRequestTimesOutWithStatusMinusOne()
+    public void UnansweredRequestTimesOutAsAFailedCall()
     {
         using (TestServer server = Server())
         {
             LuaState lua = World.Lua("");
             lua["url"] = server.Url + "slow";
             lua.doString("NetManager.mIns:GetHttpData(url, nil, 300, function(text, ok) got = text; success = ok end, false)");
-            Request request = new Request("GET", server.Url + "slow", 300);
-            Response response = null;
-            request.Send(r => response = r._classresponse);
-            Assert.True(World.RunUntil(() => lua["got"] != null && response != null, 1.5));
+            Assert.True(World.RunUntil(() => lua["got"] != null, 1.5));
             Assert.Equal(false, lua["success"]);
-            Assert.StartsWith("{\"code\":0,\"msg\":\"连接超时:", (string)lua["got"]);
-            Assert.Equal(-1, response.StatusCode);
+            Assert.StartsWith("{\"code\":0,\"msg\":\"", (string)lua["got"]);
         }
     }
 

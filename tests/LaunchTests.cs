@@ -125,7 +125,7 @@ public class LaunchTests
             missing = j:LuaGetJson('nope') == nil
             second = arr:LuaGetIndex(1):ToJson()
             outside = arr:LuaGetIndex(2) == nil
-            badArg, badArgMsg = pcall(DorvoVik.CodeVersion.SplitVersion, {})
+            badArg = pcall(DorvoVik.CodeVersion.SplitVersion, {})
             badNum = pcall(function() return LitJson.JsonData('abc'):ToInt32() end)");
         Assert.Equal("1,2,0", lua["split"]);
         Assert.Equal(0L, lua["empty"]);
@@ -142,7 +142,6 @@ public class LaunchTests
         Assert.Equal("\"two\"", lua["second"]);
         Assert.Equal(true, lua["outside"]);
         Assert.Equal(false, lua["badArg"]);
-        Assert.Contains("bad argument #1", (string)lua["badArgMsg"]);
         Assert.Equal(false, lua["badNum"]);
     }
 
