@@ -40,7 +40,8 @@ public class BaseHero : MonoBehaviour
             _skin = transform.GetComponentInChildren<SkinnedMeshRenderer>();
         }
 
-        // With no shared material, selfShader stays null and ChangeShader does nothing.
+        // With no shared material, selfShader stays null and ChangeShader does nothing until
+        // ChangeModleShader.
         if (_skin.sharedMaterial != null)
         {
             selfShader = _skin.sharedMaterial.shader;
@@ -104,6 +105,8 @@ public class BaseHero : MonoBehaviour
     {
         // id must be a valid index into _mat.
         _skin.sharedMaterial = _mat[id]; 
+        // ChangeShader(false) gives the new material back its own shader.
+        selfShader = _mat[id].shader;
     }
 
     public void ChangeShader(bool bchange)

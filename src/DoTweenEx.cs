@@ -379,7 +379,7 @@ public class DoTweenEx : MonoBehaviour
 		SetTween(DOTween.To(() => number, delegate(int x)
 		{
 			number = x;
-			if (!over && cb != null)
+			if (!over && number != endnum && cb != null)
 			{
 				cb(number);
 			}
@@ -398,15 +398,16 @@ public class DoTweenEx : MonoBehaviour
 	public DoTweenEx DOSliderMove(float start, float over, float time, Action<float> cb)
 	{
 		Slider slider = transform.GetComponent<Slider>();
-		DOTween.To(() => start, delegate(float x)
+		SetTween(DOTween.To(() => start, delegate(float x)
 		{
 			// The tweened value is divided by 100. For example, over = 50 puts the slider at 0.5.
 			slider.value = x / 100f;
-			if (x >= over && cb != null)
+			// A slider moving down (start > over) reaches the end at or below over.
+			if ((start <= over ? x >= over : x <= over) && cb != null)
 			{
 				cb(over);
 			}
-		}, over, time);
+		}, over, time));
 		return this;
 	}
 
@@ -419,10 +420,10 @@ public class DoTweenEx : MonoBehaviour
 
 	public DoTweenEx DOScrollRectMove(ScrollRect scrollRect, Vector2 pos)
 	{
-		DOTween.To(() => scrollRect.normalizedPosition, delegate(Vector2 x)
+		SetTween(DOTween.To(() => scrollRect.normalizedPosition, delegate(Vector2 x)
 		{
 			scrollRect.normalizedPosition = x;
-		}, pos, 0.5f);
+		}, pos, 0.5f));
 		return this;
 	}
 

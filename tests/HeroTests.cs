@@ -14,7 +14,7 @@ public class HeroTests
         Shader standard = Shader.Find("Standard");
         body.GetComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(standard);
         BaseHero hero = go.AddComponent<BaseHero>();
-        Material m0 = new Material(standard), m1 = new Material(standard);
+        Material m0 = new Material(standard), m1 = new Material(Shader.Find("Unlit/Texture"));
         lua["hero"] = hero;
         lua["m0"] = m0;
         lua["m1"] = m1;
@@ -45,8 +45,9 @@ public class HeroTests
         Assert.Equal("Custom/GrayImages", skin.sharedMaterial.shader.name);
         lua.doString("hero:ChangeShader(false)");
         Assert.Same(standard, skin.sharedMaterial.shader);
-        lua.doString("hero:ChangeModleShader(1)");
+        lua.doString("hero:ChangeModleShader(1) hero:ChangeShader(true) hero:ChangeShader(false)");
         Assert.Same(m1, skin.sharedMaterial);
+        Assert.Equal("Unlit/Texture", m1.shader.name);
         Object.Destroy(go);
     }
 

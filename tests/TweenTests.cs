@@ -31,7 +31,7 @@ public class TweenTests
         int[] nums = ((string)lua["nums"]).TrimEnd(',').Split(',').Select(int.Parse).ToArray();
         Assert.Equal(nums.OrderBy(n => n), nums);
         Assert.Equal(5, nums.Last());
-        Assert.InRange(nums.Count(n => n == 5), 1, 2);
+        Assert.Equal(1, nums.Count(n => n == 5));
         Object.Destroy(go);
     }
 
@@ -58,9 +58,9 @@ public class TweenTests
     [Fact]
     public void DoTweenExShortcutsReachTheirEndsFromLua()
     {
-        LuaState lua = World.Lua("");
+        LuaState lua = World.Lua("sliderCalls = 0");
         GameObject jumper = new GameObject("jumper", typeof(DoTweenEx)), walker = new GameObject("walker", typeof(DoTweenEx));
-        GameObject ui = new GameObject("ui", typeof(RectTransform), typeof(Image), typeof(Text), typeof(CanvasGroup), typeof(DoTweenEx));
+        GameObject ui = new GameObject("ui", typeof(RectTransform), typeof(Image), typeof(Text), typeof(CanvasGroup), typeof(Slider), typeof(DoTweenEx));
         GameObject cam = new GameObject("cam", typeof(Camera), typeof(DoTweenEx));
         cam.transform.localPosition = new Vector3(1, 2, 3);
         lua["a"] = jumper.GetComponent<DoTweenEx>();
@@ -76,6 +76,7 @@ public class TweenTests
             c:Play(4):DoText('hello', 0.5)
             c:Play(5):DoParentFade(0.5, 0.5)
             c:Play(6):DoRotate({ x = 0, y = 90, z = 0 }, 0.5)
+            c:Play(7):DOSliderMove(100, 50, 0.5, function() sliderCalls = sliderCalls + 1 end)
             cam:Play(1):ShakePosition(0.5, 1, 10, 90, false)");
         PlayerLoop.Run(0.25f);
         Assert.True(jumper.transform.position.y > 1);
@@ -90,6 +91,8 @@ public class TweenTests
         Assert.Equal("hello", ui.GetComponent<Text>().text);
         Assert.Equal(0.5f, ui.GetComponent<CanvasGroup>().alpha);
         Assert.Equal(90f, ui.transform.eulerAngles.y, 2);
+        Assert.Equal(0.5f, ui.GetComponent<Slider>().value);
+        Assert.Equal(1L, lua["sliderCalls"]);
         Assert.Equal(new Vector3(1, 2, 3), cam.transform.localPosition);
         foreach (GameObject go in new[] { jumper, walker, ui, cam }) { Object.Destroy(go); }
     }

@@ -26,7 +26,8 @@ namespace DorvoVik.Collections
 
         public int IndexOf(T item)
         {
-            return l.IndexOf(item);
+            lock (syncRoot)
+                return l.IndexOf(item);
         }
 
         public void Insert(int index, T item)
@@ -43,7 +44,11 @@ namespace DorvoVik.Collections
 
         public T this[int index]
         {
-            get => l[index];
+            get
+            {
+                lock (syncRoot)
+                    return l[index];
+            }
             set
             {
                 lock (syncRoot)
@@ -69,7 +74,8 @@ namespace DorvoVik.Collections
 
         public bool Contains(T item)
         {
-            return l.Contains(item);
+            lock (syncRoot)
+                return l.Contains(item);
         }
 
         public void CopyTo(T[] array, int arrayIndex)
@@ -78,7 +84,14 @@ namespace DorvoVik.Collections
                 ((ICollection<T>)l).CopyTo(array, arrayIndex);
         }
 
-        public int Count => l.Count;
+        public int Count
+        {
+            get
+            {
+                lock (syncRoot)
+                    return l.Count;
+            }
+        }
 
         /// <summary>
         /// Has no setter and is never assigned, so it is always false.
@@ -98,9 +111,13 @@ namespace DorvoVik.Collections
 
         #region IEnumerable<T> Members
 
+        /// <summary>
+        /// Walks a copy taken under the lock, so other threads may change the list meanwhile.
+        /// </summary>
         public IEnumerator<T> GetEnumerator()
         {
-            return ((IEnumerable<T>)l).GetEnumerator();
+            lock (syncRoot)
+                return ((IEnumerable<T>)new List<T>(l)).GetEnumerator();
         }
 
         #endregion
@@ -109,7 +126,8 @@ namespace DorvoVik.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return ((IEnumerable)l).GetEnumerator();
+            lock (syncRoot)
+                return ((IEnumerable)new List<T>(l)).GetEnumerator();
         }
 
         #endregion

@@ -45,6 +45,10 @@ namespace DorvoVik.Http
 
 		public static byte[] _EOL = new byte[]{0x0D, 0x0A};
 		private int bufferSize = 1024*4;
+		/// <summary>
+		/// Set by the first OnResponseCallback, so a later answer cannot replace its result.
+		/// </summary>
+		private int _answered;
 
 
 		public Request(string method, string url, int timeout)
@@ -175,7 +179,11 @@ namespace DorvoVik.Http
 
 		public void OnResponseCallback(int code, byte[] bytecnt, string errmsg)
 		{
-			// This also runs on timeout, so aborting here stops the still-pending request.
+			// This also runs on timeout, so aborting here stops the still-pending request. That
+			// request then fails on its own thread and calls back again, which changes nothing.
+			if(Interlocked.Exchange(ref _answered, 1) == 1){
+				return;
+			}
 			if(_request != null){
 				_request.Abort();
 			}

@@ -27,6 +27,7 @@ namespace DorvoVik.Loader
             if (manifest == null)
             {
                 CLog.LogError("can't find AssetBundleManifest.");
+                ab.Unload(true);
                 return;
             }
             else
