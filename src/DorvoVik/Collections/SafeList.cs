@@ -126,8 +126,7 @@ namespace DorvoVik.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            lock (syncRoot)
-                return ((IEnumerable)new List<T>(l)).GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion
